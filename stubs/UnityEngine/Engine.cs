@@ -39,7 +39,7 @@ namespace UnityEngine
         /// <summary>
         /// One frame of the given seconds: Start for behaviours that have not started, the input
         /// (touches, taps, trigger messages), Update, due Invokes, OnGUI, then the end of the frame:
-        /// destroyed objects go and a requested scene loads.
+        /// a requested scene loads and destroyed objects go.
         /// </summary>
         public static void Frame(float seconds, Action input = null)
         {
@@ -66,14 +66,14 @@ namespace UnityEngine
             keyDown = null;
             keyUp = null;
             touch = null;
-            objects.RemoveAll(destroyed.Contains);
-            destroyed.Clear();
             if (sceneToLoad != null)
             {
                 object scene = sceneToLoad;
                 sceneToLoad = null;
                 Load(scene);
             }
+            objects.RemoveAll(destroyed.Contains);
+            destroyed.Clear();
         }
 
         /// <summary>The key is down on one frame and up on the next.</summary>
