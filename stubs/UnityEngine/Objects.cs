@@ -104,11 +104,12 @@ namespace UnityEngine
             get { return GetComponent<Rigidbody>(); }
         }
 
-        /// <summary>Activating wakes the behaviours that never ran Awake.</summary>
+        /// <summary>Turning on an inactive object wakes the behaviours that never ran Awake.</summary>
         public void SetActive(bool value)
         {
+            bool turnsOn = value && !active;
             active = value;
-            if (value)
+            if (turnsOn)
             {
                 Engine.AwakeActive();
             }
