@@ -271,13 +271,8 @@ public class guiScript : MonoBehaviour {
 			
 			if (Input.GetKeyDown (KeyCode.Escape)) {
 				
-				PauseMenu.SetActive(false);
-				PlayingModeMenu.SetActive(true);
-				mainState = MainState.PlayingMenu;
-				
-				// Resuming with the back key restores timeScale but does not re-enable
-				// tuchsteering or change sound. Those happen only in PlayInPauseMode.
-				Time.timeScale = 1;
+				// Resuming with the back key does what the resume button does.
+				PlayInPauseMode ();
 				
 			}
 			
@@ -368,8 +363,8 @@ public class guiScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Unmutes track 0 only if the stored preference says sound on, so a player who muted on the
-	/// menu stays muted after resuming.
+	/// Unmutes track 0 unless the stored preference says muted, so a player who muted on the
+	/// menu stays muted after resuming. A missing musicstate counts as sound on.
 	/// </summary>
 	public void PlayInPauseMode(){
 		
@@ -383,13 +378,10 @@ public class guiScript : MonoBehaviour {
 		
 		SettingMenuInPauseMenu = false;
 		
-		if (PlayerPrefs.HasKey ("musicstate")) {
+		int isSound = PlayerPrefs.GetInt ("musicstate");
+		if (isSound == 0) {
 			
-			int isSound = PlayerPrefs.GetInt ("musicstate");
-			if (isSound == 0) {
-				
-				soundScript.SoundInstance.gameAudio[0].mute = false;
-			}
+			soundScript.SoundInstance.gameAudio[0].mute = false;
 		}
 		
 	}
@@ -1001,16 +993,12 @@ public class guiScript : MonoBehaviour {
 			
 		}
 		
-		// A musicstate of 0 means sound on. Only gameAudio[0] is unmuted, which matches what
-		// PauseInPlayingMood muted. If the key is absent, track 0 keeps whatever mute state it
-		// has.
-		if (PlayerPrefs.HasKey ("musicstate")) {
+		// A musicstate of 0 or no saved key means sound on. Only gameAudio[0] is unmuted, which
+		// matches what PauseInPlayingMood muted.
+		int isSound = PlayerPrefs.GetInt ("musicstate");
+		if (isSound == 0) {
 			
-			int isSound = PlayerPrefs.GetInt ("musicstate");
-			if (isSound == 0) {
-				
-				soundScript.SoundInstance.gameAudio[0].mute = false;
-			}
+			soundScript.SoundInstance.gameAudio[0].mute = false;
 		}
 		
 	}

@@ -212,6 +212,10 @@ public class JobTests : GameTest
         Run("key Escape");
         Assert.Equal(guiScript.MainState.PlayingMenu, Gui.mainState);
         Assert.Equal(1, Time.timeScale);
+
+        Run("tap guiScript.PauseInPlayingMood", "key Escape");
+        Assert.Equal(guiScript.MainState.PlayingMenu, Gui.mainState);
+        Assert.True(Gui.Steering.GetComponent<tuchsteering>().enabled && !soundScript.SoundInstance.gameAudio[0].mute);
     }
 
     [Fact]

@@ -111,7 +111,9 @@ public class RuleTests : GameTest
         AudioSource music = soundScript.SoundInstance.gameAudio[0];
         PlayLevel(1);
         Run("tap guiScript.PauseInPlayingMood", "tap guiScript.PlayInPauseMode");
-        Assert.True(music.mute, "with nothing saved, resuming keeps the pause's mute");
+        Assert.False(music.mute, "with nothing saved, resuming plays the music again");
+        Run("tap guiScript.PauseInPlayingMood", "tap guiScript.RestartGame");
+        Assert.False(music.mute, "with nothing saved, restarting plays the music again");
 
         PlayerPrefs.SetInt("musicstate", 0);
         StartGame();
