@@ -20,18 +20,22 @@ public class BannerAd : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Each call builds a new bottom banner and replaces the static reference. ShowBanner runs
-    /// right after LoadAd, before any load event arrives.
+    /// Each call destroys the previous banner, builds a new bottom banner and replaces the static
+    /// reference. ShowBanner runs right after LoadAd, before any load event arrives.
     /// </summary>
     private void RequestBanner()
     {
         string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+        }
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
 
         // Register for ad events.
         bannerView.OnAdLoaded += HandleAdLoaded;
         bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;
-        bannerView.OnAdLoaded += HandleAdOpened;
+        bannerView.OnAdOpening += HandleAdOpened;
         bannerView.OnAdClosed += HandleAdClosed;
         bannerView.OnAdLeavingApplication += HandleAdLeftApplication;
         bannerView.LoadAd(createAdRequest());

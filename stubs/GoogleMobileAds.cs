@@ -1,7 +1,7 @@
 // Stand-in for the rest of the Google Mobile Ads plug-in, whose three event-args classes are in
-// src/ (an ad service; not the real one). No network: a load succeeds at once, a banner's show
-// and hide print one line, and an interstitial's show prints one line, then opens and closes as
-// the user dismisses it.
+// src/ (an ad service; not the real one). No network: a load succeeds at once, a banner's show,
+// hide and destroy print one line, and an interstitial's show prints one line, then opens and
+// closes as the user dismisses it.
 using System;
 using UnityEngine;
 
@@ -75,6 +75,7 @@ namespace GoogleMobileAds.Api
     {
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdOpening;
         public event EventHandler<EventArgs> OnAdClosed;
         public event EventHandler<EventArgs> OnAdLeavingApplication;
 
@@ -99,6 +100,11 @@ namespace GoogleMobileAds.Api
         public void Hide()
         {
             Debug.Log("Banner hidden");
+        }
+
+        public void Destroy()
+        {
+            Debug.Log("Banner destroyed");
         }
     }
 

@@ -283,8 +283,10 @@ public class JobTests : GameTest
         GameObject holder = InterstitialAdShow.Instance.gameObject;
         guiScript before = Gui;
         PlayLevel(2);
+        int reload = Output.Length;
         Run("tap guiScript.PauseInPlayingMood", "tap guiScript.MainMenuFunction");
         Assert.NotSame(before, Gui);
+        Assert.Contains("Banner destroyed\nBanner loaded\nBanner shown", Output.Substring(reload));
         Assert.Equal(guiScript.MainState.MainMenu, Gui.mainState);
         Assert.True(Shown("MainMenu") && Shown("CameraAnimation") && Shown("AiAmbulance"));
         Assert.Equal(1, Time.timeScale);
