@@ -54,6 +54,11 @@ public class InterstitialAdShow : MonoBehaviour
     {
         string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
+        // Release the previous interstitial before it is replaced.
+        if (this.interstitial != null)
+        {
+            this.interstitial.Destroy();
+        }
         // Initialize an InterstitialAd.
         this.interstitial = new InterstitialAd(adUnitId);
         // Register for ad events.

@@ -1,7 +1,7 @@
 // Stand-in for the rest of the Google Mobile Ads plug-in, whose three event-args classes are in
 // src/ (an ad service; not the real one). No network: a load succeeds at once, a banner's show,
 // hide and destroy print one line, and an interstitial's show prints one line, then opens and
-// closes as the user dismisses it.
+// closes as the user dismisses it; its destroy prints one line.
 using System;
 using UnityEngine;
 
@@ -149,6 +149,11 @@ namespace GoogleMobileAds.Api
             {
                 OnAdClosed(this, EventArgs.Empty);
             }
+        }
+
+        public void Destroy()
+        {
+            Debug.Log("Interstitial destroyed");
         }
     }
 }

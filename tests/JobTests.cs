@@ -307,7 +307,7 @@ public class JobTests : GameTest
     {
         Run("tap ShowAds.HideBanner", "tap ShowAds.ShowBanner", "tap ShowAds.ShowInterstitial", "tap ShowAds.fetch");
         string[] lines = Output.Split('\n').Select(l => l.Trim()).SkipWhile(l => l != "Banner hidden").ToArray();
-        Assert.Equal(new[] { "Banner hidden", "Banner shown", "Interstitial shown", "Interstitial loaded", "Heyzap started", "Heyzap interstitial fetched" }, lines.Take(6));
+        Assert.Equal(new[] { "Banner hidden", "Banner shown", "Interstitial shown", "Interstitial destroyed", "Interstitial loaded", "Heyzap started", "Heyzap interstitial fetched" }, lines.Take(7));
         Run("tap ShowAds.Restart");
         Assert.True(Engine.Quit);
     }
