@@ -378,8 +378,7 @@ public class guiScript : MonoBehaviour {
 		
 		SettingMenuInPauseMenu = false;
 		
-		int isSound = PlayerPrefs.GetInt ("musicstate");
-		if (isSound == 0) {
+		if (PlayerPrefs.GetInt ("musicstate") == 0) {
 			
 			soundScript.SoundInstance.gameAudio[0].mute = false;
 		}
@@ -995,8 +994,7 @@ public class guiScript : MonoBehaviour {
 		
 		// A musicstate of 0 or no saved key means sound on. Only gameAudio[0] is unmuted, which
 		// matches what PauseInPlayingMood muted.
-		int isSound = PlayerPrefs.GetInt ("musicstate");
-		if (isSound == 0) {
+		if (PlayerPrefs.GetInt ("musicstate") == 0) {
 			
 			soundScript.SoundInstance.gameAudio[0].mute = false;
 		}

@@ -26,8 +26,7 @@ public class soundScript : MonoBehaviour
         // and shows the sound-off menu button.
         if (PlayerPrefs.HasKey("musicstate"))
         {
-            int volume = PlayerPrefs.GetInt("musicstate");
-            if (volume == 0)
+            if (PlayerPrefs.GetInt("musicstate") == 0)
             {
                 guiScript.GameMangInstance.soundOffbtnForMenu.SetActive(false);
             }
