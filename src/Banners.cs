@@ -17,7 +17,7 @@ public class Banners : MonoBehaviour {
 	void OnGUI(){
 		// Back button
 		int buttonHeight = Screen.height / 5;
-		Rect backRect = new Rect(0, (2) * (buttonHeight), Screen.width, buttonHeight);
+		Rect backRect = new Rect(0, 2 * buttonHeight, Screen.width, buttonHeight);
 		GUIStyle backStyle = new GUIStyle(GUI.skin.button);
 		if (Screen.orientation == ScreenOrientation.Portrait)
 			backStyle.fontSize = Screen.width / 12;
