@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class ExitRoadScript : MonoBehaviour
 {
-    public ExitRoadScript()
-    {
-
-    }
     // Use this for initialization
     void Start()
     {
