@@ -151,8 +151,6 @@ public class InterstitialAdShow : MonoBehaviour
 
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        string type = args.Type;
-        double amount = args.Amount;
     }
 
     public void HandleRewardBasedVideoLeftApplication(object sender, EventArgs args)
